@@ -24,8 +24,6 @@ public class BOss : MonoBehaviour {
 	void Start () 
 	{
 		gatilho = false;
-		// Speed is read once, so the boss keeps the pace the player had at Start.
-		veloci = playerVelo.GetComponent<Player>().velocidade;
 		anipoder = Poder.GetComponent<Animator>();
 	}
 
@@ -33,6 +31,8 @@ public class BOss : MonoBehaviour {
 	{
 		if(gatilho)
 		{
+			// Speed is read each frame, so the boss keeps the player's current pace.
+			veloci = playerVelo.GetComponent<run>().velo;
 			transform.Translate(Vector2.right * veloci * Time.deltaTime);
 			cont+=Time.deltaTime;
 			if(cont>=0.15f)

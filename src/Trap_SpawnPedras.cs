@@ -22,8 +22,8 @@ public class Trap_SpawnPedras : MonoBehaviour {
 		if(timespwn>=1.8f)
 		{
 
-		// <= allows PedrasRolando + 1 rocks; for example, 3 gives four.
-		if(cont<=PedrasRolando)
+		// Spawns PedrasRolando rocks in all; for example, 3 gives three.
+		if(cont<PedrasRolando)
 			{
 				if(Ativar)
 					{

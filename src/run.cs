@@ -37,9 +37,8 @@ animator = spritePlayer.GetComponent<Animator>();
 // Update is called once per frame
 void Update () {
 
-// Game over needs an exact float match, so a runner passing through this height without landing on
-// it exactly never triggers it.
-if(transform.position.y == -6.57f)
+// Game over once the runner is at or below this height.
+if(transform.position.y <= -6.57f)
 {
 GameOver.SetActive(true);
 this.gameObject.SetActive(false);
