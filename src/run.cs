@@ -2,7 +2,7 @@ using UnityEngine;
 
 
 /// <summary>
-/// 02 - Player: Variáveis para condições de computador, iniciando código.
+/// Player: Variáveis para condições de computador, iniciando código.
 /// </summary>
 public class run : MonoBehaviour {
 private bool sliceAcetive;
