@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class Pontos : MonoBehaviour {
 
 	bool AtivaContador;
-	float Potuacao;
+	float Pontuacao;
 	public Text MarcaPontos;
 
 	// Use this for initialization
@@ -16,7 +16,7 @@ public class Pontos : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// The score is the x position shown in whole metres; for example, 137.6 displays "138 m".
-		Potuacao = transform.position.x;
-		MarcaPontos.text = Potuacao.ToString("f0")+" m " ;
+		Pontuacao = transform.position.x;
+		MarcaPontos.text = Pontuacao.ToString("f0")+" m " ;
 	}
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Player: Variáveis para condições de computador, iniciando código.
 /// </summary>
 public class run : MonoBehaviour {
-private bool sliceAcetive;
+private bool sliceActive;
 // Variável que guarda o valor da força do pulo.
 public float forcaPulo;
 
@@ -77,10 +77,10 @@ print(cont);
 if(Input.GetKeyDown("s"))
 {
 animator.SetBool("Slice",true);
-sliceAcetive = true;
+sliceActive = true;
 
 }
-if(sliceAcetive)
+if(sliceActive)
 {
 cont = cont + Time.deltaTime;
 // After 1.5 seconds the slide ends and the timer is reset for the next one.
@@ -88,7 +88,7 @@ if(cont >=1.5f)
 {
 animator.SetBool("Slice",false);
 cont=0;
-sliceAcetive = false;
+sliceActive = false;
 }
 
 }
