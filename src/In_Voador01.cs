@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Flying enemy that bobs, moving up for duracaoPosicao seconds, then down for the same time.
+/// Flying enemy that bobs, moving down for duracaoPosicao seconds, then up for the same time.
 /// </summary>
 public class In_Voador01 : MonoBehaviour {
 	float time;
